@@ -1,0 +1,345 @@
+/*
+ * Loads a large map split into 2048-pixel image tiles on disk and lays them out as a grid of
+ * RawImages. Atlas scans a folder named after the map file, works out the grid size from the pixel
+ * offsets in the tile file names, and loads each tile on first request. Atlases are cached per map
+ * file name in a static dictionary. GridCreator gets the atlas, sizes its RectTransform to the
+ * map, sets the pinch zoom range, then creates one anchored child per tile over successive frames
+ * and sets load when done.
+ */
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.Networking;
+
+public class Atlas
+{
+    /// <summary>
+    /// Keyed by the map file name given to GetAtlas; created on the first call.
+    /// </summary>
+    private static Dictionary<string, Atlas> fileToAtlas;
+
+    private static int width = 2048;
+    private static int height = 2048;
+    public string directory;
+    public int Cells;
+    public int rowMax;
+    /// <summary>
+    /// The slot for grid cell (x, y) is rowMax * y + x + 1; with rowMax 2, cell (1, 1) is slot 4.
+    /// </summary>
+    private Texture2D[] m_storedObjects;
+    public Rect m_bounds;
+
+    private Atlas(int maxSize, int rowsize, Rect bounds, string Dir)
+    {
+        directory = Dir;
+
+        Cells = maxSize;
+        rowMax = rowsize;
+        m_bounds = bounds;
+        m_storedObjects = new Texture2D[maxSize + 1];
+    }
+
+    /// <summary>
+    /// The tile file is named by its pixel origin as py_px and is tried as .dds, then .jpg, then
+    /// .png; null when none exists. DDS data is copied raw into a texture of the header's format,
+    /// the others load through TexturesUtils.
+    /// </summary>
+    Texture2D Add(int x, int y)
+    {
+        int px = x * width;
+        int py = y * height;
+
+        string file = Path.Combine(directory, py + "_" + px + ".dds");
+
+        if (File.Exists(file))
+        {
+            DDSInfoAndData data = DDSHandler.ReadDDSInfoAndDataFromFile(file);
+
+            Texture2D lTex = new Texture2D(data.width, data.height, data.format, false);
+            lTex.LoadRawTextureData(data.imageDataBytes);
+            lTex.name = Path.GetFileNameWithoutExtension(file);
+            lTex.Apply();
+
+            m_storedObjects[rowMax * y + x + 1] = lTex;
+            return m_storedObjects[rowMax * y + x + 1];
+        }
+
+        file = Path.Combine(directory, py + "_" + px + ".jpg");
+
+        if (!File.Exists(file))
+        {
+            file = Path.Combine(directory, py + "_" + px + ".png");
+
+            if (!File.Exists(file))
+            {
+                return null;
+            }
+        }
+
+        Texture2D objectStored = TexturesUtils.TextureFromFile(file,
+            FilterMode.Trilinear, TextureWrapMode.Clamp);
+        objectStored.name = Path.GetFileNameWithoutExtension(file);
+
+        m_storedObjects[rowMax * y + x + 1] = objectStored;
+
+        return m_storedObjects[rowMax * y + x + 1];
+    }
+
+    /// <summary>
+    /// Reads current's width and height as its right and bottom edges, which matches m_bounds
+    /// because its origin is zero.
+    /// </summary>
+    bool rectOverlap(Rect current, Rect inCurrent)
+    {
+        if (current.x <= inCurrent.x && current.y <= inCurrent.y &&
+            current.width >= (inCurrent.x + inCurrent.width) && current.height >= (inCurrent.y + inCurrent.height))
+        {
+            return true;
+        }
+
+        return false;
+    }
+
+    public Texture2D GetTile(int y, int x)
+    {
+        if (x <= rowMax && x >= 0 && y <= (Cells / rowMax) && y >= 0)
+        {
+            if (m_storedObjects[rowMax * y + x + 1] != null)
+            {
+                return m_storedObjects[rowMax * y + x + 1];
+            }
+            else
+            {
+                return Add(x, y);
+            }
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Returns tiles as [row, column], area size divided by the tile size plus one in each
+    /// direction: a 3000-wide area gives 3000 / 2048 + 1 = 2 columns. Null unless area lies inside
+    /// m_bounds.
+    /// </summary>
+    public Texture2D[,] RetrieveObjectsInArea(Rect area)
+    {
+        if (rectOverlap(m_bounds, area))
+        {
+            int nbWidth = (int)area.width / width + 1;
+            int nbHeight = (int)area.height / height + 1;
+            Texture2D[,] texs = new Texture2D[nbHeight, nbWidth];
+
+            for (int i = 0; i < nbWidth; i++)
+            {
+                for (int j = 0; j < nbHeight; j++)
+                {
+                    int indx = ((int)area.x / width + i);
+                    int indy = ((int)area.y / height + j);
+                    if (m_storedObjects[rowMax * indy + indx + 1] != null)
+                    {
+                        texs[j, i] = m_storedObjects[rowMax * indy + indx + 1];
+                    }
+                    else
+                    {
+                        texs[j, i] = Add(indx, indy);
+                    }
+                }
+            }
+
+            return texs;
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// The first _(\d+) number is x and the first (\d+)_ number is y. For tiles 0_0, 0_2048, 2048_0
+    /// and 2048_2048 the largest origins are 2048 and 2048, so bounds are 2048 x 2048, rowMax is
+    /// 2048 / 2048 + 1 = 2 and Cells is the file count, 4.
+    /// </summary>
+    static Atlas loadAtlas(string FileName)
+    {
+        string atlasPath = Path.GetDirectoryName(FileName);
+        atlasPath = Path.Combine(atlasPath, Path.GetFileNameWithoutExtension(FileName));
+
+        int maxx = 0;
+        int maxy = 0;
+
+        string regPin = @"_(\d+)";
+        string regPinn = @"(\d+)_";
+
+        System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(regPin);
+        System.Text.RegularExpressions.Regex rn = new System.Text.RegularExpressions.Regex(regPinn);
+
+        DirectoryInfo info = new DirectoryInfo(atlasPath);
+        // Only one format is scanned: .dds if any exist, else .png, else .jpg.
+        FileInfo[] fileInfo = info.GetFiles("*.dds");
+        if (fileInfo.Length == 0)
+        {
+            fileInfo = info.GetFiles("*.png");
+            if (fileInfo.Length == 0)
+            {
+                fileInfo = info.GetFiles("*.jpg");
+                if (fileInfo.Length == 0)
+                {
+                    Debug.LogError("can't read files");
+                    return null;
+                }
+            }
+        }
+
+        foreach (FileInfo infoTmp in fileInfo)
+        {
+            int x = int.Parse(r.Match(infoTmp.Name).Value.Replace("_", string.Empty));
+            int y = int.Parse(rn.Match(infoTmp.Name).Value.Replace("_", string.Empty));
+
+            if (x > maxx)
+            {
+                maxx = x;
+            }
+
+            if (y > maxy)
+            {
+                maxy = y;
+            }
+        }
+
+        Vector2 size = new Vector2(maxx, maxy);
+
+        maxx = maxx / width;
+
+        fileToAtlas.Add(FileName, new Atlas(fileInfo.Length, maxx + 1,
+            new Rect(Vector2.zero, size), atlasPath));
+
+        return fileToAtlas[FileName];
+    }
+
+    public static Atlas GetAtlas(string FileName)
+    {
+        if (fileToAtlas == null)
+        {
+            fileToAtlas = new Dictionary<string, Atlas>();
+        }
+
+        if (fileToAtlas.ContainsKey(FileName))
+        {
+            return fileToAtlas[FileName];
+        }
+
+        string atlasPath = Path.GetDirectoryName(FileName);
+        atlasPath = Path.Combine(atlasPath, Path.GetFileNameWithoutExtension(FileName));
+
+        // A missing or empty folder yields null, which GridCreator.Init treats as finished.
+        if (Directory.Exists(atlasPath) && Directory.GetFiles(atlasPath).Length > 0)
+        {
+            return loadAtlas(FileName);
+        }
+
+        return null;
+    }
+}
+
+public class GridCreator : MonoBehaviour
+{
+    public bool load = false;
+
+    List<GameObject> activeTiles = new List<GameObject>();
+    Dictionary<string, GameObject> allTiles = new Dictionary<string, GameObject>();
+
+    int chunksize = 2048;
+
+    Atlas atlas;
+    Rect Canvas;
+
+    int rowCount = 0;
+    int colCount = 0;
+
+    public IEnumerator Init(string filename, PinchableScrollRect PinchRect)
+    {
+        Atlas atlasInfo = Atlas.GetAtlas(filename);
+        if(atlasInfo == null)
+        {
+            load = true;
+            yield break;
+        }
+
+        yield return null;
+
+        atlas = atlasInfo;
+
+        Rect bounds = atlas.m_bounds;
+        Canvas = BaseApplication.GetInstance().MainCanvas.pixelRect;
+        RectTransform rTr = GetComponent<RectTransform>();
+        rTr.sizeDelta = new Vector2(bounds.width, bounds.height);
+        rTr.anchoredPosition = new Vector2(0, -bounds.height);
+
+        // rowCount counts columns from the width and colCount rows from the height; bounds hold
+        // the largest tile origin, so each gets one more: a width of 2048 gives rowCount 2.
+        rowCount = (int)bounds.width / chunksize;
+        colCount = (int)bounds.height / chunksize;
+        rowCount++;
+        colCount++;
+
+        // The zoom range scales with the column count: for rowCount 2 the integer 20 gives a
+        // minimum of 0.02, a maximum of 0.2 and a start of 0.1.
+        float lZoom = rowCount * 10 / 100f / 10f;
+
+        float lMaxZoom = rowCount * 10 / 100f;
+
+        float lInitialZoom = rowCount * 10 / 100f / 2f;
+
+        PinchRect.setinitialZoom(lZoom, lMaxZoom, lInitialZoom);
+
+        // One tile coroutine per frame spreads the work; load is set only after every tile has
+        // been started.
+        for (int y = 0; y < colCount; y++)
+        {
+            for (int x = 0; x < rowCount; x++)
+            {
+                StartCoroutine(AddObject(y, x));
+                yield return null;
+            }
+        }
+
+        yield return null;
+
+        load = true;
+    }
+
+    IEnumerator AddObject(int y, int x)
+    {
+        GameObject obj = new GameObject(y + "_" + x);
+        obj.transform.SetParent(transform);
+        RectTransform rTr = obj.AddComponent<RectTransform>();
+        rTr.sizeDelta = Vector2.one;
+        rTr.localScale = Vector2.one;
+        rTr.anchoredPosition = Vector2.zero;
+
+        // Places cell (y, x) with row 0 at the top: in a 2 x 2 grid, tile (0, 1) spans anchors
+        // (0.5, 0.5) to (1, 1).
+        rTr.anchorMin = new Vector2((float)x / (float)rowCount, 1.0f - (float)(y + 1) / (float)colCount);
+        rTr.anchorMax = new Vector2((float)(x + 1) / (float)rowCount, 1.0f - (float)(y) / (float)colCount);
+
+        yield return null;
+
+        UnityEngine.UI.RawImage img = obj.AddComponent<UnityEngine.UI.RawImage>();
+        Texture2D texture = atlas.GetTile(y, x);
+        // DXT1 tiles come from raw DDS data and are drawn with a negative uv height, which flips
+        // them vertically.
+        if (texture.format == TextureFormat.DXT1)
+        {
+            img.uvRect = new Rect(Vector2.zero, new Vector2(1, -1));
+        }
+        else
+        {
+            img.uvRect = new Rect(Vector2.zero, new Vector2(1, 1));
+        }
+        img.texture = texture;
+
+        allTiles.Add(obj.name, obj);
+
+        yield return null;
+    }
+}
