@@ -27,6 +27,7 @@ public class SearchItem : SearchItemBase, IMenu<SearchItemStyle,SearchItemData>
 	{
 		RectTr = GetComponent<RectTransform>();
 		CurrentData = pDesc;
+		URL = pDesc.URL;
 		RectTr.SetParent(pParent);
 
 		// Clears any earlier texture so the row shows no image until SetImage assigns one.
