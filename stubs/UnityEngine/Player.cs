@@ -2,7 +2,9 @@
  * Stand-in for the Unity engine (a host that is not rebuilt): the player loop and the engine's
  * statics. Player runs frames of 1/60 s: Start before a component's first Update, Update on active
  * components, then each coroutine one step (nested IEnumerators, WaitForSeconds against Time.time,
- * WaitForEndOfFrame, a web request). An exception is logged and ends only that coroutine.
+ * WaitForEndOfFrame, a web request). An exception is logged and ends only that coroutine. Print
+ * writes the hierarchy: each object's local position when not zero, its components, each Text's
+ * text and each RawImage's texture.
  */
 using System;
 using System.Collections;
@@ -57,7 +59,8 @@ namespace UnityEngine
         private static void Print(TextWriter pOut, Transform pTr, string pIndent)
         {
             GameObject lObject = pTr.gameObject;
-            pOut.WriteLine(pIndent + lObject.name + (lObject.activeSelf ? "" : " (inactive)") + " [" + string.Join(", ", lObject.mComponents.Select(Describe)) + "]");
+            pOut.WriteLine(pIndent + lObject.name + (lObject.activeSelf ? "" : " (inactive)")
+                + (pTr.localPosition == Vector3.zero ? "" : " at (" + pTr.localPosition.x + ", " + pTr.localPosition.y + ", " + pTr.localPosition.z + ")") + " [" + string.Join(", ", lObject.mComponents.Select(Describe)) + "]");
             pTr.mChildren.ForEach(l => Print(pOut, l, pIndent + "  "));
         }
 
