@@ -9,6 +9,10 @@ using Xunit;
 
 public static class AppStart
 {
+    public const string cMapButton = "App/Canvas/MapButton(Clone)";
+    // A map file whose archive is nowhere: the download fails and no tile folder is made.
+    public const string cNoMap = "file:///none/plan.pdf";
+
     public static BaseApplication Run(string pMapFile, string pDataPath = null)
     {
         Player.Reset();

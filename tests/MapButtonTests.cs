@@ -7,8 +7,6 @@ using Xunit;
 
 public class MapButtonTests
 {
-    const string cButton = "App/Canvas/MapButton(Clone)";
-
     // A folder holding plan.zip, and the plan.pdf link that the MapFile setting gives for it.
     static string ServeArchive()
     {
@@ -26,7 +24,7 @@ public class MapButtonTests
     {
         BaseApplication lApp = AppStart.Run(ServeArchive());
 
-        GameObject lButton = GameObject.Find(cButton);
+        GameObject lButton = GameObject.Find(AppStart.cMapButton);
         Image lImage = lButton.GetComponent<Image>();
         Assert.Equal("map-button", lImage.sprite.texture.name);
         Assert.Equal(new Vector2(10, 40), lImage.rectTransform.offsetMin);
@@ -46,10 +44,10 @@ public class MapButtonTests
         string lData = Directory.CreateTempSubdirectory().FullName;
         Directory.CreateDirectory(Path.Combine(lData, "Medias", "plan"));
         AppStart.Run(ServeArchive(), lData);
-        Assert.NotNull(GameObject.Find(cButton));
+        Assert.NotNull(GameObject.Find(AppStart.cMapButton));
         Assert.False(File.Exists(Path.Combine(lData, "Medias", "plan.zip")));
 
         AppStart.Run("");
-        Assert.Null(GameObject.Find(cButton));
+        Assert.Null(GameObject.Find(AppStart.cMapButton));
     }
 }

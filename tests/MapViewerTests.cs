@@ -7,7 +7,6 @@ using Xunit;
 
 public class MapViewerTests
 {
-    const string cButton = "App/Canvas/MapButton(Clone)";
     const string cViewer = "App/Canvas/SimpleTiledMap2DViewer(Clone)";
 
     // Starts the app with the four tiles of a 2 x 2 map in MediaFolder/plan, made by pWrite.
@@ -20,7 +19,7 @@ public class MapViewerTests
             pWrite(Path.Combine(lTiles, lName));
         }
         AppStart.Run(new Uri(Path.Combine(lData, "plan.pdf")).AbsoluteUri, lData);
-        AppStart.Click(cButton);
+        AppStart.Click(AppStart.cMapButton);
         Player.Run(1f);
     }
 
@@ -44,9 +43,9 @@ public class MapViewerTests
         Assert.Equal(.1f, lContent.localScale.x, 4);
         Assert.Null(lViewer.transform.Find("Viewer/LoadingImg"));
 
-        AppStart.Click(cButton);
+        AppStart.Click(AppStart.cMapButton);
         Assert.Null(GameObject.Find(cViewer));
-        AppStart.Click(cButton);
+        AppStart.Click(AppStart.cMapButton);
         AppStart.Click(cViewer + "/CloseButton");
         Assert.Null(GameObject.Find(cViewer));
     }
@@ -64,8 +63,8 @@ public class MapViewerTests
         Assert.Equal((8, 4, TextureFormat.DXT1), (lTile.texture.width, lTile.texture.height, lTile.texture.format));
         Assert.Equal(-1f, lTile.uvRect.height);
 
-        AppStart.Run(new Uri(Path.Combine(Path.GetTempPath(), "none", "plan.pdf")).AbsoluteUri);
-        AppStart.Click(cButton);
+        AppStart.Run(AppStart.cNoMap);
+        AppStart.Click(AppStart.cMapButton);
         Player.Run(1f);
         Assert.NotNull(GameObject.Find(cViewer));
         Assert.Null(GameObject.Find(cViewer + "/Viewer/LoadingImg"));

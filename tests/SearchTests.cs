@@ -6,12 +6,10 @@ using Xunit;
 
 public class SearchTests
 {
-    const string cNoMap = "file:///none/plan.pdf";
-
     [Fact]
     public void SearchListsMatchingRowsAndClickNavigates()
     {
-        BaseApplication lApp = AppStart.Run(cNoMap);
+        BaseApplication lApp = AppStart.Run(AppStart.cNoMap);
         SearchEngineController lSearch = Object.FindObjectOfType<SearchEngineController>();
 
         lSearch.Search("PARC");
@@ -26,7 +24,7 @@ public class SearchTests
         Assert.False(TouchScreenKeyboard.visible);
         Assert.DoesNotContain("SearchItem(Clone)", AppStart.Scene());
         Assert.Equal("/sports", lApp.MenuMgr.CurrentUrl);
-        Assert.Null(GameObject.Find("App/Canvas/MapButton(Clone)"));
+        Assert.Null(GameObject.Find(AppStart.cMapButton));
 
         lSearch.Search("zzz");
         Assert.DoesNotContain("SearchItem(Clone)", AppStart.Scene());
@@ -35,7 +33,7 @@ public class SearchTests
     [Fact]
     public void RowShowsThumbnailOrTheIconOfItsTemplate()
     {
-        AppStart.Run(cNoMap);
+        AppStart.Run(AppStart.cNoMap);
         string lThumbs = Directory.CreateDirectory(Path.Combine(MediaManager.GetInstance().MediaFolder, "Thumbnails")).FullName;
         File.Copy(AppStart.Icon("map-button"), Path.Combine(lThumbs, "stade.jpg"));
         SearchEngineController lSearch = Object.FindObjectOfType<SearchEngineController>();

@@ -6,12 +6,10 @@ using Xunit;
 
 public class ZoneTests
 {
-    const string cNoMap = "file:///none/plan.pdf";
-
     [Fact]
     public void NavigatingSelectsTheZoneAndMovesTheCamera()
     {
-        BaseApplication lApp = AppStart.Run(cNoMap);
+        BaseApplication lApp = AppStart.Run(AppStart.cNoMap);
         BaseApplication.GetModule(out ZoneModule lModule);
         Zone[] lZones = lModule.MapObjects.Cast<Zone>().ToArray();
         Assert.Equal(new[] { (2, true), (3, true), (1, false) }, lZones.Select(l => (l.colorIndex, l.selectionHighlighting)));
@@ -35,7 +33,7 @@ public class ZoneTests
     [Fact]
     public void PolygonRingIsClosedAndMultiPolygonKeepsOnePolygonAnEntry()
     {
-        AppStart.Run(cNoMap);
+        AppStart.Run(AppStart.cNoMap);
         BaseApplication.GetModule(out ZoneModule lModule);
         Zone lPolygon = (Zone)lModule.MapObjects[0];
         Zone lMulti = (Zone)lModule.MapObjects[1];
