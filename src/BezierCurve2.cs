@@ -11,9 +11,10 @@ public class BezierCurve2 : MonoBehaviour
     /// <summary>
     /// Controls are joined through midpoints: for c0..c4, middles become m01, c1, c2, m23, m23, c3,
     /// c4. That gives one cubic segment from m01 to m23 and one quadratic segment from m23 to c4,
-    /// so the curve starts at the midpoint of c0 and c1. Each segment is sampled at t = 0, detail,
-    /// 2·detail and so on below 1, so detail 0.25 gives 4 points per segment and t = 1 is never
-    /// emitted. Fewer than three controls return an empty list.
+    /// so the curve starts at the midpoint of c0 and c1; for an even count such as c0..c3 the last
+    /// control closes a cubic segment instead (m01, c1, c2, c3). Each segment is sampled at t = 0,
+    /// detail, 2·detail and so on below 1, so detail 0.25 gives 4 points per segment and t = 1 is
+    /// never emitted. Fewer than three controls return an empty list.
     /// </summary>
     public static List<Vector2> getCurvePoints(List<Vector2> controls, float detail)
     {
@@ -36,6 +37,10 @@ public class BezierCurve2 : MonoBehaviour
             if (j + 2 < controls.Count - 1)
             {
                 middles.Add(center(controls[j + 1], controls[j + 2]));
+            }
+            else if (j + 2 == controls.Count - 1)
+            {
+                middles.Add(controls[j + 2]);
             }
         }
 

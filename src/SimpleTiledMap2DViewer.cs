@@ -12,9 +12,9 @@ public class SimpleTiledMap2DViewer : MonoBehaviour
 {
     const float openDuration = .3f;
     /// <summary>
-    /// Target size for the open animation, read from Screen when the component is created.
+    /// Target size for the open animation, read from Screen by Init.
     /// </summary>
-    Vector2 size = new Vector2(Screen.width, Screen.height);
+    Vector2 size;
     public GameObject closeButtonGameObject;
     private GridCreator grid;
     private PinchableScrollRect PinchRect;
@@ -45,6 +45,7 @@ public class SimpleTiledMap2DViewer : MonoBehaviour
             Destroy(gameObject);
         });
 
+        size = new Vector2(Screen.width, Screen.height);
         // Zero size is the starting point of the OnOpen grow animation.
         RectTr.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, 0);
         RectTr.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 0);

@@ -76,7 +76,7 @@ public class SimpleTiledMap2DViewerModule : MonoBehaviour, IModule
         if (Directory.Exists(lPath.Replace(".zip", "")))
             yield break;
 
-        UnityWebRequest www = new UnityWebRequest(mapZip);
+        using UnityWebRequest www = new UnityWebRequest(mapZip);
 
         // The response is streamed straight to lPath.
         DownloadHandlerFile dh = new DownloadHandlerFile(lPath);
@@ -84,6 +84,11 @@ public class SimpleTiledMap2DViewerModule : MonoBehaviour, IModule
         www.downloadHandler = dh;
 
         yield return www.SendWebRequest();
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogError(www.error);
+            yield break;
+        }
 
         ExtractMapZip(lPath, Path.GetDirectoryName(lPath));
     }

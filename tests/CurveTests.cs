@@ -14,6 +14,7 @@ public class CurveTests
         Assert.Equal(8, lPoints.Count);
         Assert.Equal(new Vector2(1, 0), lPoints[0]);
         Assert.Equal(new Vector2(3, 2), lPoints[4]);
+        Assert.Equal(new Vector2(2.125f, 1), BezierCurve2.getCurvePoints(lControls.GetRange(0, 4), .25f)[2]);
         Assert.Empty(BezierCurve2.getCurvePoints(lControls.GetRange(0, 2), .25f));
 
         TextWriter lStandardError = Console.Error;

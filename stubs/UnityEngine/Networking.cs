@@ -24,13 +24,15 @@ namespace UnityEngine.Networking
     {
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         public string url { get; set; }
         public DownloadHandler downloadHandler { get; set; }
         public string error { get; private set; }
 
         public UnityWebRequest(string pUrl) { url = pUrl; }
+
+        public void Dispose() { }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
