@@ -1,16 +1,11 @@
 /*
- * Loads a large map split into 2048-pixel image tiles on disk and lays them out as a grid of
- * RawImages. Atlas scans a folder named after the map file, works out the grid size from the pixel
- * offsets in the tile file names, and loads each tile on first request. Atlases are cached per map
- * file name in a static dictionary. GridCreator gets the atlas, sizes its RectTransform to the
- * map, sets the pinch zoom range, then creates one anchored child per tile over successive frames
- * and sets load when done.
+ * Loads a large map split into 2048-pixel image tiles on disk. Atlas scans a folder named after
+ * the map file, works out the grid size from the pixel offsets in the tile file names, and loads
+ * each tile on first request. Atlases are cached per map file name in a static dictionary.
  */
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using UnityEngine.Networking;
 
 public class Atlas
 {
@@ -238,108 +233,5 @@ public class Atlas
         }
 
         return null;
-    }
-}
-
-public class GridCreator : MonoBehaviour
-{
-    public bool load = false;
-
-    List<GameObject> activeTiles = new List<GameObject>();
-    Dictionary<string, GameObject> allTiles = new Dictionary<string, GameObject>();
-
-    int chunksize = 2048;
-
-    Atlas atlas;
-    Rect Canvas;
-
-    int rowCount = 0;
-    int colCount = 0;
-
-    public IEnumerator Init(string filename, PinchableScrollRect PinchRect)
-    {
-        Atlas atlasInfo = Atlas.GetAtlas(filename);
-        if(atlasInfo == null)
-        {
-            load = true;
-            yield break;
-        }
-
-        yield return null;
-
-        atlas = atlasInfo;
-
-        Rect bounds = atlas.m_bounds;
-        Canvas = BaseApplication.GetInstance().MainCanvas.pixelRect;
-        RectTransform rTr = GetComponent<RectTransform>();
-        rTr.sizeDelta = new Vector2(bounds.width, bounds.height);
-        rTr.anchoredPosition = new Vector2(0, -bounds.height);
-
-        // rowCount counts columns from the width and colCount rows from the height; bounds hold
-        // the largest tile origin, so each gets one more: a width of 2048 gives rowCount 2.
-        rowCount = (int)bounds.width / chunksize;
-        colCount = (int)bounds.height / chunksize;
-        rowCount++;
-        colCount++;
-
-        // The zoom range scales with the column count: for rowCount 2 the integer 20 gives a
-        // minimum of 0.02, a maximum of 0.2 and a start of 0.1.
-        float lZoom = rowCount * 10 / 100f / 10f;
-
-        float lMaxZoom = rowCount * 10 / 100f;
-
-        float lInitialZoom = rowCount * 10 / 100f / 2f;
-
-        PinchRect.setinitialZoom(lZoom, lMaxZoom, lInitialZoom);
-
-        // One tile coroutine per frame spreads the work; load is set only after every tile has
-        // been started.
-        for (int y = 0; y < colCount; y++)
-        {
-            for (int x = 0; x < rowCount; x++)
-            {
-                StartCoroutine(AddObject(y, x));
-                yield return null;
-            }
-        }
-
-        yield return null;
-
-        load = true;
-    }
-
-    IEnumerator AddObject(int y, int x)
-    {
-        GameObject obj = new GameObject(y + "_" + x);
-        obj.transform.SetParent(transform);
-        RectTransform rTr = obj.AddComponent<RectTransform>();
-        rTr.sizeDelta = Vector2.one;
-        rTr.localScale = Vector2.one;
-        rTr.anchoredPosition = Vector2.zero;
-
-        // Places cell (y, x) with row 0 at the top: in a 2 x 2 grid, tile (0, 1) spans anchors
-        // (0.5, 0.5) to (1, 1).
-        rTr.anchorMin = new Vector2((float)x / (float)rowCount, 1.0f - (float)(y + 1) / (float)colCount);
-        rTr.anchorMax = new Vector2((float)(x + 1) / (float)rowCount, 1.0f - (float)(y) / (float)colCount);
-
-        yield return null;
-
-        UnityEngine.UI.RawImage img = obj.AddComponent<UnityEngine.UI.RawImage>();
-        Texture2D texture = atlas.GetTile(y, x);
-        // DXT1 tiles come from raw DDS data and are drawn with a negative uv height, which flips
-        // them vertically.
-        if (texture.format == TextureFormat.DXT1)
-        {
-            img.uvRect = new Rect(Vector2.zero, new Vector2(1, -1));
-        }
-        else
-        {
-            img.uvRect = new Rect(Vector2.zero, new Vector2(1, 1));
-        }
-        img.texture = texture;
-
-        allTiles.Add(obj.name, obj);
-
-        yield return null;
     }
 }
