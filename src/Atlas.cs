@@ -5,6 +5,7 @@
  */
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public class Atlas
@@ -85,7 +86,7 @@ public class Atlas
     /// Reads current's width and height as its right and bottom edges, which matches m_bounds
     /// because its origin is zero.
     /// </summary>
-    bool rectOverlap(Rect current, Rect inCurrent)
+    bool rectContains(Rect current, Rect inCurrent)
     {
         if (current.x <= inCurrent.x && current.y <= inCurrent.y &&
             current.width >= (inCurrent.x + inCurrent.width) && current.height >= (inCurrent.y + inCurrent.height))
@@ -120,7 +121,7 @@ public class Atlas
     /// </summary>
     public Texture2D[,] RetrieveObjectsInArea(Rect area)
     {
-        if (rectOverlap(m_bounds, area))
+        if (rectContains(m_bounds, area))
         {
             int nbWidth = (int)area.width / width + 1;
             int nbHeight = (int)area.height / height + 1;
@@ -162,11 +163,11 @@ public class Atlas
         int maxx = 0;
         int maxy = 0;
 
-        string regPin = @"_(\d+)";
-        string regPinn = @"(\d+)_";
+        string xPattern = @"_(\d+)";
+        string yPattern = @"(\d+)_";
 
-        System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(regPin);
-        System.Text.RegularExpressions.Regex rn = new System.Text.RegularExpressions.Regex(regPinn);
+        Regex xRegex = new Regex(xPattern);
+        Regex yRegex = new Regex(yPattern);
 
         DirectoryInfo info = new DirectoryInfo(atlasPath);
         // Only one format is scanned: .dds if any exist, else .png, else .jpg.
@@ -187,8 +188,8 @@ public class Atlas
 
         foreach (FileInfo infoTmp in fileInfo)
         {
-            int x = int.Parse(r.Match(infoTmp.Name).Value.Replace("_", string.Empty));
-            int y = int.Parse(rn.Match(infoTmp.Name).Value.Replace("_", string.Empty));
+            int x = int.Parse(xRegex.Match(infoTmp.Name).Value.Replace("_", string.Empty));
+            int y = int.Parse(yRegex.Match(infoTmp.Name).Value.Replace("_", string.Empty));
 
             if (x > maxx)
             {

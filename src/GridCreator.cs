@@ -17,10 +17,10 @@ public class GridCreator : MonoBehaviour
     int chunksize = 2048;
 
     Atlas atlas;
-    Rect Canvas;
+    Rect canvasRect;
 
+    int columnCount = 0;
     int rowCount = 0;
-    int colCount = 0;
 
     public IEnumerator Init(string filename, PinchableScrollRect PinchRect)
     {
@@ -36,33 +36,33 @@ public class GridCreator : MonoBehaviour
         atlas = atlasInfo;
 
         Rect bounds = atlas.m_bounds;
-        Canvas = BaseApplication.GetInstance().MainCanvas.pixelRect;
+        canvasRect = BaseApplication.GetInstance().MainCanvas.pixelRect;
         RectTransform rTr = GetComponent<RectTransform>();
         rTr.sizeDelta = new Vector2(bounds.width, bounds.height);
         rTr.anchoredPosition = new Vector2(0, -bounds.height);
 
-        // rowCount counts columns from the width and colCount rows from the height; bounds hold
-        // the largest tile origin, so each gets one more: a width of 2048 gives rowCount 2.
-        rowCount = (int)bounds.width / chunksize;
-        colCount = (int)bounds.height / chunksize;
+        // Bounds hold the largest tile origin, so each count gets one more: a width of 2048 gives
+        // columnCount 2.
+        columnCount = (int)bounds.width / chunksize;
+        rowCount = (int)bounds.height / chunksize;
+        columnCount++;
         rowCount++;
-        colCount++;
 
-        // The zoom range scales with the column count: for rowCount 2 the integer 20 gives a
+        // The zoom range scales with the column count: for columnCount 2 the integer 20 gives a
         // minimum of 0.02, a maximum of 0.2 and a start of 0.1.
-        float lZoom = rowCount * 10 / 100f / 10f;
+        float lZoom = columnCount * 10 / 100f / 10f;
 
-        float lMaxZoom = rowCount * 10 / 100f;
+        float lMaxZoom = columnCount * 10 / 100f;
 
-        float lInitialZoom = rowCount * 10 / 100f / 2f;
+        float lInitialZoom = columnCount * 10 / 100f / 2f;
 
         PinchRect.setinitialZoom(lZoom, lMaxZoom, lInitialZoom);
 
         // One tile coroutine per frame spreads the work; load is set only after every tile has
         // been started.
-        for (int y = 0; y < colCount; y++)
+        for (int y = 0; y < rowCount; y++)
         {
-            for (int x = 0; x < rowCount; x++)
+            for (int x = 0; x < columnCount; x++)
             {
                 StartCoroutine(AddObject(y, x));
                 yield return null;
@@ -85,8 +85,8 @@ public class GridCreator : MonoBehaviour
 
         // Places cell (y, x) with row 0 at the top: in a 2 x 2 grid, tile (0, 1) spans anchors
         // (0.5, 0.5) to (1, 1).
-        rTr.anchorMin = new Vector2((float)x / (float)rowCount, 1.0f - (float)(y + 1) / (float)colCount);
-        rTr.anchorMax = new Vector2((float)(x + 1) / (float)rowCount, 1.0f - (float)(y) / (float)colCount);
+        rTr.anchorMin = new Vector2((float)x / columnCount, 1.0f - (float)(y + 1) / rowCount);
+        rTr.anchorMax = new Vector2((float)(x + 1) / columnCount, 1.0f - (float)y / rowCount);
 
         yield return null;
 
