@@ -38,7 +38,7 @@ public class SimpleTiledMap2DViewer : MonoBehaviour
 
         _Style = pStyle;
 
-        Button closeButton = transform.Find("CloseButton").GetComponent<RectTransform>().GetComponent<Button>();
+        Button closeButton = transform.Find("CloseButton").GetComponent<Button>();
 
         closeButton.onClick.AddListener(() =>
         {

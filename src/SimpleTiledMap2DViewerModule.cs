@@ -20,7 +20,7 @@ public class SimpleTiledMap2DViewerModule : MonoBehaviour, IModule
 
     private GameObject MapButtonObj;
 
-    private MenuManager lMenu;
+    private MenuManager mMenu;
 
     public void Activate()
     {
@@ -44,7 +44,7 @@ public class SimpleTiledMap2DViewerModule : MonoBehaviour, IModule
             yield break;
         }
 
-        lMenu = BaseApplication.GetInstance().MenuMgr;
+        mMenu = BaseApplication.GetInstance().MenuMgr;
 
         mCurrentStyle = pStyle;
 
@@ -79,9 +79,7 @@ public class SimpleTiledMap2DViewerModule : MonoBehaviour, IModule
         using UnityWebRequest www = new UnityWebRequest(mapZip);
 
         // The response is streamed straight to lPath.
-        DownloadHandlerFile dh = new DownloadHandlerFile(lPath);
-
-        www.downloadHandler = dh;
+        www.downloadHandler = new DownloadHandlerFile(lPath);
 
         yield return www.SendWebRequest();
         if (!string.IsNullOrEmpty(www.error))
@@ -165,9 +163,9 @@ public class SimpleTiledMap2DViewerModule : MonoBehaviour, IModule
     public void UpdateModule()
     {
         // Both stay null when Setup exited early, so nothing happens.
-        if (MapButtonObj != null && lMenu != null)
+        if (MapButtonObj != null && mMenu != null)
         {
-            MapButtonObj.gameObject.SetActive(lMenu.CurrentUrl == "/");
+            MapButtonObj.SetActive(mMenu.CurrentUrl == "/");
         }
     }
 }

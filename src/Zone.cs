@@ -45,7 +45,7 @@ public class Zone : MapObject
         // A number four levels down means MultiPolygon nesting (polygons, rings, positions,
         // values), so each polygon gets its own entry; otherwise every ring goes into one single
         // polygon.
-        if (float.TryParse(lCoordNode[0][0][0][0], out float x))
+        if (float.TryParse(lCoordNode[0][0][0][0], out _))
         {
             for (int k = 0; k < lCoordNode.Count; k++)
             {

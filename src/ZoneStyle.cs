@@ -3,8 +3,6 @@
  * highlight on/off flag and an override color. Every instance reports the Style enumeration, the
  * MapObject menu and "Zone" as its reference class.
  */
-using SimpleJSON;
-
 public class ZoneStyle : InfosEnum
 {
     public override EnumerationType GetEnumType() { return EnumerationType.Style; }

@@ -118,8 +118,6 @@ namespace UnityEngine
 
         public Transform transform { get { return (Transform)mComponents[0]; } }
 
-        public GameObject gameObject { get { return this; } }
-
         public bool activeSelf { get { return mActive; } }
 
         public bool activeInHierarchy { get { return mActive && (transform.mParent == null || transform.mParent.gameObject.activeInHierarchy); } }
